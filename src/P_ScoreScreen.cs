@@ -1,0 +1,99 @@
+using System.Collections;
+using System.Collections.Generic;
+
+using UnityEngine;
+
+public class P_ScoreScreen : GuiALRORIO<P_ScoreScreen>
+{
+	public UILabel scoreLabel;	
+	public UILabel gradeText;
+	public AudioClip scoreSound;
+	public float targetScore;
+	[SerializeField]
+	private UISprite star1, star2, star3;
+
+	/// <summary>
+	/// starsCnt 0 to 3 sets how many stars are lit; other values leave the sprites as they were.
+	/// </summary>
+	public void UpdateGUI(int starsCnt)
+	{
+		// The coroutine runs at once up to its first yield. If the round score is 0.5 or less, it
+		// writes scoreLabel before the lookup below.
+		StartCoroutine( CR_ShowFinalScore() );
+
+		if(scoreLabel == null)
+		{
+			Debug.LogError("We do not have the score label attached this is why you are getting the error. Please attach the score label");
+			scoreLabel = GameObject.Find("MainMenu/Camera/P_ScoreScreen/Centre/Text/ScoreTitle/Score").GetComponent<UILabel>();
+		}
+
+		switch(starsCnt)
+		{
+			case 0:
+				star1.spriteName = "StarGreyed";
+				star2.spriteName = "StarGreyed";
+				star3.spriteName = "StarGreyed";
+			break;
+			case 1:
+				star1.spriteName = "Star copy";
+				star2.spriteName = "StarGreyed";
+				star3.spriteName = "StarGreyed";
+			break;
+			case 2:
+				star1.spriteName = "Star copy";
+				star2.spriteName = "Star copy";
+				star3.spriteName = "StarGreyed";
+			break;
+			case 3:
+				star1.spriteName = "Star copy";
+				star2.spriteName = "Star copy";
+				star3.spriteName = "Star copy";
+			break;
+		}
+	}
+
+	private IEnumerator CR_ShowFinalScore( )
+    {
+        float amount = ScoreSystem.I.roundScore;
+        float current = 0;
+        
+        while(amount > 0.5f)
+        {
+            yield return new WaitForEndOfFrame();
+            // Each frame adds 2% of what remains. From 100 the label reads 002, 004, 006, and the
+            // loop ends after about 263 frames.
+            float add = amount * 0.02f;
+            current += add;
+            amount -= add;
+
+            var postGameLabelNewText = current.ToString("000");
+
+            if(postGameLabelNewText != scoreLabel.text) // Avoid setting the score every frame.
+            {                
+                scoreLabel.text = postGameLabelNewText;
+            }
+        }
+        
+        // The loop stops with up to 0.5 uncounted, so the exact score is written last.
+        scoreLabel.text = ScoreSystem.I.roundScore.ToString("000");
+    }
+
+	public void Restart()
+	{
+	}
+	
+	public void FaceBook()
+	{
+	}
+
+	public void Continue(){
+		GuiManager.I.FadeOutAll();
+		GuiManager.I.FadeInAShitTone( GuiALRORIO<P_LoadingScreen>.PT );
+		// Wait runs on the loading screen's own component.
+		P_LoadingScreen.I.StartCoroutine( P_LoadingScreen.I.Wait() );
+	}
+
+	public void Bratalin()
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// A singleton with no members.
+/// </summary>
+public class SaveSystem: ALRORIOSingleton<SaveSystem>
+{
+
+}
