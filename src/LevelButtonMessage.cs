@@ -18,6 +18,6 @@ public class LevelButtonMessage : MonoBehaviour {
 
 	void OnClick()
 	{
-		OnLevelDoubleClick();
+		OnLevelSingleClick();
 	}
 }

@@ -20,6 +20,14 @@ public class PHud
 	[SerializeField]
 	UILabel			_thisParkLabel;
 
+	[SerializeField]
+	UISprite		_healthBar;
+
+	/// <summary>
+	/// The HUD's score label; ScoreSystem writes the round score into it every frame.
+	/// </summary>
+	public UILabel HudScoreLabel { get { return _scoreLabel; } }
+
 	/// <summary>
 	/// Handlers are added on Start and are never removed.
 	/// </summary>
@@ -45,5 +53,13 @@ public class PHud
 	
 	void UpdateTimeLabel(float before, float added)
 	{
+	}
+
+	/// <summary>
+	/// The health bar shows the player's health out of 100.
+	/// </summary>
+	public void UpdateHealthBar()
+	{
+		_healthBar.fillAmount = Player_Health.I.MPlayerHealth / 100;
 	}
 }

@@ -125,13 +125,13 @@ public class P_Levels : GuiALRORIO<P_Levels>
         levelsPlayed += 1;
         _mapData.LoadLevel(CurrentLevelCnt);
         GuiManager.I.FadeOutAll();
-        GuiManager.I.FadeInAShitTone(new PanelTween[] { P_HUD.PT });
+        GuiManager.I.FadeInAShitTone(new PanelTween[] { PHud.PT });
         GameManager.I.GetGameReady();
         GameManager.I.EnablePlayer();
         MiniteCounter.I.timer = CurrentLevelGui.TimeToComplete;
         MiniteCounter.I.analyticsTimer = 0f;
         Player_Health.I.ResetHealth();
-        P_HUD.I.UpdateHealthBar();
+        PHud.I.UpdateHealthBar();
         Player.I.inGame = true;
         // Restores normal speed if a pause or slow-motion left the time scale below 1.
         if (Mathf.Abs(Time.timeScale) < 1)

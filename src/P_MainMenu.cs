@@ -20,7 +20,7 @@ public class P_MainMenu : GuiALRORIO<P_MainMenu>
 	public void Options()
 	{
 		GuiManager.I.FadeOutAll();
-		GuiManager.I.FadeInAShitTone( GuiALRORIO<P_Options>.PT );
+		GuiManager.I.FadeInAShitTone( GuiALRORIO<PSettings>.PT );
 		GuiManager.I.PanelsToGoBackToLater(GuiALRORIO<P_MainMenu>.PT);
 	}
 

@@ -4,12 +4,14 @@ public class P_PauseMenu : GuiALRORIO<P_PauseMenu>
 {
     public void Continue()
     {
+        // Clears the paused flag, or Player.Update would pause again on the next frame.
+        Player.I.paused = false;
         Player.I.UnPauseGame();
     }
 
     /// <summary>
-    /// Resets the game and clears the paused flag. Without that, Player.Update would reopen the
-    /// pause menu on the next frame.
+    /// Resets the game, clears the paused flag and lets time run again. Without that, Player.Update
+    /// would reopen the pause menu, or fade in the HUD, on the next frame.
     /// </summary>
     public void MainMenu()
     {
@@ -19,5 +21,7 @@ public class P_PauseMenu : GuiALRORIO<P_PauseMenu>
         GameManager.I.DisablePlayer();
         GameManager.I.GetGameReady();
         Player.I.paused = false;
+        Player.I.inGame = false;
+        Time.timeScale = 1;
     }
 }

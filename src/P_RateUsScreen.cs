@@ -28,7 +28,7 @@ public class P_RateUsScreen : GuiALRORIO<P_RateUsScreen>
 		Application.OpenURL(url);
 
 		GuiManager.I.FadeOutAll();
-		GuiManager.I.FadeInAShitTone(new PanelTween[] { P_HUD.PT });
+		GuiManager.I.FadeInAShitTone(new PanelTween[] { PHud.PT });
 		GameManager.I.CarControl.readUserInput = true;
 	}
 
@@ -38,7 +38,7 @@ public class P_RateUsScreen : GuiALRORIO<P_RateUsScreen>
 		// does not save anything, so the prompt can appear again.
 		Time.timeScale = 1;
 		GuiManager.I.FadeOutAll();
-		GuiManager.I.FadeInAShitTone(new PanelTween[] { P_HUD.PT });
+		GuiManager.I.FadeInAShitTone(new PanelTween[] { PHud.PT });
 		GameManager.I.CarControl.readUserInput= true;
 	}
 }

@@ -54,7 +54,9 @@ public class P_ScoreScreen : GuiALRORIO<P_ScoreScreen>
 
 	private IEnumerator CR_ShowFinalScore( )
     {
-        float amount = ScoreSystem.I.roundScore;
+        // The round's score is kept, since P_Levels.OnLevelComplete resets it while this counts.
+        float total = ScoreSystem.I.roundScore;
+        float amount = total;
         float current = 0;
         
         while(amount > 0.5f)
@@ -75,7 +77,7 @@ public class P_ScoreScreen : GuiALRORIO<P_ScoreScreen>
         }
         
         // The loop stops with up to 0.5 uncounted, so the exact score is written last.
-        scoreLabel.text = ScoreSystem.I.roundScore.ToString("000");
+        scoreLabel.text = total.ToString("000");
     }
 
 	public void Restart()

@@ -26,7 +26,7 @@ public class Player : ALRORIOSingleton<Player>
             return;
         }
         GuiManager.I.FadeOutAll();
-        GuiManager.I.FadeInAShitTone(new PanelTween[]{P_HUD.PT});
+        GuiManager.I.FadeInAShitTone(new PanelTween[]{PHud.PT});
         Time.timeScale = 1;
     }
 

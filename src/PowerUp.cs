@@ -26,15 +26,16 @@ public abstract class PowerUp<T> : ALRORIOSingleton<T>, IPowerUp where T : MonoB
 
     void OnFailed()
     {
-        // Records the elapsed milliseconds. OnHit adds this to the next duration when the timer is
-        // stopped early.
-        _remainingTime = PerT.I.Time - _startTime;
+        // Records the milliseconds that were left. OnHit adds this to the next duration when the timer
+        // is stopped early.
+        _remainingTime -= PerT.I.Time - _startTime;
         End();
     }
 
     IEnumerator CR_Timer(float realDuration)
     {
         _startTime = PerT.I.Time;
+        _remainingTime = realDuration;
         // Durations are in milliseconds, so 5000 waits for 5 seconds.
         yield return new WaitForSeconds(realDuration * 1E-3f);
     }
@@ -57,19 +58,20 @@ public abstract class PowerUp<T> : ALRORIOSingleton<T>, IPowerUp where T : MonoB
     public void OnHit()
     {
         Debug.Log("Hit PowerUp: " + GetType());
-        Begin();
-
-        if (!Duration.HasValue) return;
 
         var duration = Duration;
 
         if (BCManager.BcIsRunning(BCRunPowerup))
         {
-            // Re-collecting the power-up while its timer runs stops that timer, and a new one
-            // starts with the extended duration.
+            // Re-collecting the power-up while its timer runs stops that timer, which ends the
+            // effect, so Begin follows; a new one starts with the extended duration.
             BCRunPowerup.Stop(false);
             duration = Duration + _remainingTime;
         }
+
+        Begin();
+
+        if (!Duration.HasValue) return;
 
       BCManager.Begin(ref BCRunPowerup, CR_Timer(duration.Value), this, OnCompleted, OnFailed, "PowerUp Timer");
     }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Linq;
 
 public class PowerUpManager : ALRORIOSingleton<PowerUpManager> 
 {
@@ -28,7 +29,7 @@ public class PowerUpManager : ALRORIOSingleton<PowerUpManager>
                 {
                     _bcRunPowerUps.Stop(false);
                 }
-                foreach (var powerUp in FindObjectsOfType<PowerUp<MonoBehaviour>>())
+                foreach (var powerUp in FindObjectsOfType<MonoBehaviour>().OfType<IPowerUp>())
                 {
                     powerUp.ForceStop();
                 }

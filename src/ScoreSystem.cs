@@ -29,7 +29,7 @@ public class ScoreSystem
 
 	public void Update()
     {
-        ALRORIOSingleton<P_HUD>.I.HudScoreLabel.text = Mathf.RoundToInt( roundScore).ToString();
+        ALRORIOSingleton<PHud>.I.HudScoreLabel.text = Mathf.RoundToInt( roundScore).ToString();
     }
 
 	public void AddScore(int amount)
