@@ -97,7 +97,8 @@ public class GameConsole
     void Click(string name, string function)
     {
         var go = Find(name);
-        if (go != null && (go.GetComponent<Collider>() == null || go.GetComponent<Collider>().enabled))
+        var collider = go == null ? null : go.GetComponent<Collider>();
+        if (go != null && (collider == null || collider.enabled))
             InFrame(() => go.SendMessage(function));
     }
 
