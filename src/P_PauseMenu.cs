@@ -11,7 +11,8 @@ public class P_PauseMenu : GuiALRORIO<P_PauseMenu>
 
     /// <summary>
     /// Resets the game, clears the paused flag and lets time run again. Without that, Player.Update
-    /// would reopen the pause menu, or fade in the HUD, on the next frame.
+    /// would reopen the pause menu, or fade in the HUD, on the next frame. Stops the parking check,
+    /// as GameManager.OnPark does, or the braking car could still park on the main menu.
     /// </summary>
     public void MainMenu()
     {
@@ -19,6 +20,7 @@ public class P_PauseMenu : GuiALRORIO<P_PauseMenu>
         GuiManager.I.FadeOutAll();
         GuiManager.I.FadeInAShitTone(new PanelTween[] { P_MainMenu.PT });
         GameManager.I.DisablePlayer();
+        ParkingChecker.I.enabled = false;
         GameManager.I.GetGameReady();
         Player.I.paused = false;
         Player.I.inGame = false;

@@ -104,6 +104,16 @@ public class PlayTests : GameTest
     }
 
     [Fact]
+    public void MainMenuFromThePauseMenuStopsARollingCarFromParking()
+    {
+        var screen = Do("dblclick 1", "wait 1", "hold UpArrow", "wait 2.1", "release UpArrow", "key Escape", "wait 0.5",
+            "click P_PauseMenu MainMenu", "wait 2");
+        Assert.True(Shown<P_MainMenu>() && !Shown<P_ScoreScreen>());
+        Assert.DoesNotContain("Sound: YouParked", screen);
+        Assert.Equal(1, P_Levels.I.LevelUnlockedCnt);
+    }
+
+    [Fact]
     public void StarsFollowTheTimeLeftAndItsFallBacks()
     {
         // Level 1 gives three stars above 40 s left and two from 20 s; level 10 sets neither, so 5 and 3 count.
