@@ -85,4 +85,12 @@ public abstract class ALRORIOList<T> : ALRORIO where T : ALRORIOList<T>
     {
         ActiveUnits.Remove( this as T );
 	}
+
+    /// <summary>
+    /// A destroyed unit, e.g. one of a scene that was left, leaves the list.
+    /// </summary>
+    protected virtual void OnDestroy()
+    {
+        Units.Remove( this as T );
+    }
 }

@@ -20,7 +20,10 @@ public class BCManager : MonoBehaviour
     private void Awake()
     {
         if(I != null)
+        {
             Destroy( gameObject );
+            return;
+        }
 
         I = this;
         ThisGo = gameObject;

@@ -17,8 +17,8 @@ public class PPostGame
 	}
 
 	/// <summary>
-	/// Counts up by 2% of the remainder each frame, so it slows near the end. A beep plays each
-	/// time the shown value passes another 50.
+	/// Counts up by 2% of the remainder each frame, so it slows near the end, and stops once less
+	/// than half a hundredth remains. A beep plays each time the shown value passes another 50.
 	/// </summary>
 	IEnumerator CR_ShowFinalScore()
 	{
@@ -26,7 +26,7 @@ public class PPostGame
 		var current = 0f;
 		var nextSoundCnt = (float)BEEP_DISTANCE;
 
-		while (amount > 0)
+		while (amount > 0.005f)
 		{
 			yield return new WaitForEndOfFrame();
 			var add = amount * 0.02f;

@@ -22,6 +22,9 @@ public class P_RateUsScreen : GuiALRORIO<P_RateUsScreen>
 
 	private void YesToRateApp()
 	{
+		// Restores the time scale in case the prompt appeared while the game was paused, as
+		// NoToRateApp does.
+		Time.timeScale = 1;
 		hasBeenRated = 1;
 		PlayerPrefs.SetInt("RatedBefore", hasBeenRated); 
 		string url = "https://play.google.com/store/apps/details?id=com.zalrovio.TankAssault3D";

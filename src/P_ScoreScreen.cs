@@ -17,15 +17,15 @@ public class P_ScoreScreen : GuiALRORIO<P_ScoreScreen>
 	/// </summary>
 	public void UpdateGUI(int starsCnt)
 	{
-		// The coroutine runs at once up to its first yield. If the round score is 0.5 or less, it
-		// writes scoreLabel before the lookup below.
-		StartCoroutine( CR_ShowFinalScore() );
-
 		if(scoreLabel == null)
 		{
 			Debug.LogError("We do not have the score label attached this is why you are getting the error. Please attach the score label");
 			scoreLabel = GameObject.Find("MainMenu/Camera/P_ScoreScreen/Centre/Text/ScoreTitle/Score").GetComponent<UILabel>();
 		}
+
+		// The coroutine runs at once up to its first yield, and with a round score of 0.5 or less
+		// it writes scoreLabel then, so the lookup above comes first.
+		StartCoroutine( CR_ShowFinalScore() );
 
 		switch(starsCnt)
 		{

@@ -20,10 +20,16 @@ public class EngineTests : GameTest
     [Fact]
     public void BcRunsPausesResumesAndCompletes()
     {
+        // A second manager, as a reloaded scene brings, goes and leaves the first one hosting the BCs.
+        var manager = BCManager.I;
+        new GameObject("BCManager").AddComponent<BCManager>();
+        Assert.Same(manager, BCManager.I);
+
         BCAdvanced bc = null;
         int completed = 0, failed = 0;
         BCManager.Begin(ref bc, Count(), null, () => completed++, () => failed++);
         Assert.Equal(1, _steps);
+        Assert.Same(manager.gameObject, bc.Bcmb.gameObject);
         bc.Pause();
         Do("wait 2");
         Assert.Equal(1, _steps);

@@ -106,11 +106,15 @@ public class MenuTests : GameTest
         Do("click P_RateUsScreen NoToRateApp", "wait 1");
         Assert.True(Shown<PHud>() && CarControl.I.readUserInput);
 
-        for (var i = 0; i < 6; i++)
+        // Escape on the frame that the prompt shows pauses the game behind it: Yes returns to the
+        // pause menu, not to a frozen HUD.
+        for (var i = 0; i < 5; i++)
             Do("dblclick 1");
-        Do("wait 2");
-        Assert.True(Shown<P_RateUsScreen>());
+        Do("dblclick 1", "wait 0.9667", "key Escape", "wait 0.1");
+        Assert.True(Shown<P_RateUsScreen>() && Time.timeScale == 0);
         Assert.Contains("Open URL: https://play.google.com/store/apps/details?id=", Do("click P_RateUsScreen YesToRateApp"));
+        Do("wait 1");
+        Assert.True(Shown<P_PauseMenu>() && !Shown<PHud>());
 
         // Once rated, not again, after a restart too.
         Restart();

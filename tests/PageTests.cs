@@ -43,6 +43,10 @@ public class PageTests : GameTest
         var screen = Do("wait 12");
         Assert.Equal("120.00", Find<UILabel>("_postGameLabel").text);
         Assert.Equal(2, screen.Split("Sound: Money").Length - 1);
+        // The count has ended: nothing writes the label any more.
+        Find<UILabel>("_postGameLabel").text = "";
+        Do("wait 0.1");
+        Assert.Equal("", Find<UILabel>("_postGameLabel").text);
     }
 
     [Fact]

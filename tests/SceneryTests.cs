@@ -48,6 +48,10 @@ public class SceneryTests : GameTest
         Assert.True(van.activeSelf);
         Assert.Equal(start, van.transform.position);
         Assert.Equal(Vector3.zero, van.GetComponent<Rigidbody>().velocity);
+
+        // A restart's new scene leaves none of the old scene's vehicles in the list.
+        Restart();
+        Assert.Equal(Object.FindObjectsOfType<VehicleHealth>().Length, VehicleHealth.Cnt);
     }
 
     [Fact]

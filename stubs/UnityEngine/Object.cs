@@ -165,6 +165,9 @@ namespace UnityEngine
                 all.Remove(go);
                 foreach (var c in go.components)
                 {
+                    var b = c as MonoBehaviour;
+                    if (b != null && b.awoken)
+                        Host.Send(b, "OnDestroy");
                     c.destroyed = true;
                     Component.all.Remove(c);
                 }
