@@ -61,7 +61,7 @@ public class GameManager : ALRORIOSingleton<GameManager>
 		P_Levels.I.OnLevelComplete(stars);
 		GameManager.I.DisablePlayer();
 		GuiManager.I.FadeOutAll();
-		GuiManager.I.FadeInAShitTone( GuiALRORIO<P_ScoreScreen>.PT);
+		GuiManager.I.FadeInAShitTone( P_ScoreScreen.PT);
 		Analytics.I.LevelCompleted();
 		ParkingChecker.I.enabled = false;
 		ALRORIOSingleton<Player>.I.inGame = false;
@@ -114,7 +114,7 @@ public class GameManager : ALRORIOSingleton<GameManager>
     public GameObject Player;
 
 	public void DisablePlayer(){
-		ALRORIOSingleton<CarControl>.I.readUserInput = false;
+		CarControl.I.readUserInput = false;
 		MiniteCounter.I.enabled = false;
 		StopPlayer();	
 		Tank.I.enabled = false;	
@@ -123,18 +123,18 @@ public class GameManager : ALRORIOSingleton<GameManager>
 	private void StopPlayer(){
 		
 		// StopPlayer sets brake to 1 and gear to -1; EnablePlayer resets all three inputs to 0.
-		ALRORIOSingleton<CarControl>.I.motorInput = 0;
-		ALRORIOSingleton<CarControl>.I.brakeInput = 1;
-		ALRORIOSingleton<CarControl>.I.gearInput = -1;
+		CarControl.I.motorInput = 0;
+		CarControl.I.brakeInput = 1;
+		CarControl.I.gearInput = -1;
 	}
 
 	public void EnablePlayer(){
-		ALRORIOSingleton<CarControl>.I.readUserInput = true;
+		CarControl.I.readUserInput = true;
 		MiniteCounter.I.enabled = true;
 		// Clears the brake and gear that StopPlayer left, so the car can move once input is read.
-		ALRORIOSingleton<CarControl>.I.motorInput = 0;
-		ALRORIOSingleton<CarControl>.I.brakeInput = 0;
-		ALRORIOSingleton<CarControl>.I.gearInput = 0;
+		CarControl.I.motorInput = 0;
+		CarControl.I.brakeInput = 0;
+		CarControl.I.gearInput = 0;
 		Tank.I.enabled = true;
 	}
 }

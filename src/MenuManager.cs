@@ -9,9 +9,9 @@ public class MenuManager
 	/// </summary>
 	public void Start()
 	{
-		ALRORIOSingleton <GuiManager>.I.FadeInAShitTone (P_MainMenu.PT);
-		ALRORIOSingleton <GuiManager>.I.GoBack();
+		GuiManager.I.FadeInAShitTone (P_MainMenu.PT);
+		GuiManager.I.GoBack();
 
-        ALRORIOSingleton<GameManager>.I.DisablePlayer();
+        GameManager.I.DisablePlayer();
 	}
 }

@@ -30,14 +30,14 @@ public class PUBomb
 	{
 		for (var i = 0; i < BOMB_TIMES; i++)
 		{
-			var pop = from hit in Physics.OverlapSphere(ALRORIOSingleton<Player>.I.ThisT.position, BOMB_RADIUS, BOMB_TARGET_LAYER) 
+			var pop = from hit in Physics.OverlapSphere(Player.I.ThisT.position, BOMB_RADIUS, BOMB_TARGET_LAYER) 
 			          select hit.rigidbody 
 			          into hitRigid 
 			          where hitRigid != null 
 			          select hitRigid;
 			
 			foreach(var rigid in pop)
-				rigid.AddExplosionForce(BOMB_FORCE, ALRORIOSingleton<Player>.I.ThisT.position, BOMB_RADIUS, BOMB_UPWARDS);
+				rigid.AddExplosionForce(BOMB_FORCE, Player.I.ThisT.position, BOMB_RADIUS, BOMB_UPWARDS);
 
 			yield return new WaitForSeconds(1);
 		}

@@ -117,7 +117,7 @@ public class P_Levels : GuiALRORIO<P_Levels>
 
     public void LoadSelectedLevel()
     {
-        foreach (var unit in ALRORIOList<VehicleHealth>.Units)
+        foreach (var unit in VehicleHealth.Units)
         {
             if (unit != null)
                 unit.Reset();

@@ -5,30 +5,30 @@ public class P_MainMenu : GuiALRORIO<P_MainMenu>
 	public void StartGame()
 	{
 		GuiManager.I.FadeOutAll();
-		GuiManager.I.FadeInAShitTone( GuiALRORIO<P_Levels>.PT );
+		GuiManager.I.FadeInAShitTone( P_Levels.PT );
 		// Pushes the main menu, so GoBack from Levels fades it back in.
-		GuiManager.I.PanelsToGoBackToLater(GuiALRORIO<P_MainMenu>.PT);
+		GuiManager.I.PanelsToGoBackToLater(P_MainMenu.PT);
 	}
 
 	public void Tutorial()
 	{
 		GuiManager.I.FadeOutAll();
 		// No return entry is pushed here, so GoBack leads to an earlier entry, if any.
-		GuiManager.I.FadeInAShitTone( GuiALRORIO<P_Tutorial>.PT );
+		GuiManager.I.FadeInAShitTone( P_Tutorial.PT );
 	}
 
 	public void Options()
 	{
 		GuiManager.I.FadeOutAll();
-		GuiManager.I.FadeInAShitTone( GuiALRORIO<PSettings>.PT );
-		GuiManager.I.PanelsToGoBackToLater(GuiALRORIO<P_MainMenu>.PT);
+		GuiManager.I.FadeInAShitTone( PSettings.PT );
+		GuiManager.I.PanelsToGoBackToLater(P_MainMenu.PT);
 	}
 
 	public void Credits()
 	{
 		GuiManager.I.FadeOutAll();
-		GuiManager.I.FadeInAShitTone( GuiALRORIO<P_Credits>.PT );
-		GuiManager.I.PanelsToGoBackToLater(GuiALRORIO<P_MainMenu>.PT);
+		GuiManager.I.FadeInAShitTone( P_Credits.PT );
+		GuiManager.I.PanelsToGoBackToLater(P_MainMenu.PT);
 	}
 
 	public void MoreGames()
@@ -53,7 +53,6 @@ public class P_MainMenu : GuiALRORIO<P_MainMenu>
 
 	public void Back()
 	{
-		// This is the same instance as GuiManager.I.
-		ALRORIOSingleton<GuiManager>.I.GoBack();
+		GuiManager.I.GoBack();
 	}
 }

@@ -90,7 +90,7 @@ public class P_ScoreScreen : GuiALRORIO<P_ScoreScreen>
 
 	public void Continue(){
 		GuiManager.I.FadeOutAll();
-		GuiManager.I.FadeInAShitTone( GuiALRORIO<P_LoadingScreen>.PT );
+		GuiManager.I.FadeInAShitTone( P_LoadingScreen.PT );
 		// Wait runs on the loading screen's own component.
 		P_LoadingScreen.I.StartCoroutine( P_LoadingScreen.I.Wait() );
 	}

@@ -29,7 +29,7 @@ public class ScoreSystem
 
 	public void Update()
     {
-        ALRORIOSingleton<PHud>.I.HudScoreLabel.text = Mathf.RoundToInt( roundScore).ToString();
+        PHud.I.HudScoreLabel.text = Mathf.RoundToInt( roundScore).ToString();
     }
 
 	public void AddScore(int amount)
@@ -44,30 +44,30 @@ public class ScoreSystem
     /// </summary>
     public void ScoreWorkOut(out int starsCnt)
     {
-        timeLeft = ALRORIOSingleton<MiniteCounter>.I.timer;
+        timeLeft = MiniteCounter.I.timer;
         // Runs before grading so roundScore already includes the time bonus.
         CalculateEndOfRoundScore (timeLeft);
 
-        if (timeLeft > (ALRORIOSingleton<P_Levels>.I.CurrentLevelGui.Star3Time > 0 ? ALRORIOSingleton<P_Levels>.I.CurrentLevelGui.Star3Time : 5))
+        if (timeLeft > (P_Levels.I.CurrentLevelGui.Star3Time > 0 ? P_Levels.I.CurrentLevelGui.Star3Time : 5))
         {
             starsCnt = 3;
-            ALRORIOSingleton<P_ScoreScreen>.I.gradeText.text = "Expert";
-            ALRORIOSingleton<P_ScoreScreen>.I.gradeText.color = Color.white;
+            P_ScoreScreen.I.gradeText.text = "Expert";
+            P_ScoreScreen.I.gradeText.color = Color.white;
         }
-        else if (timeLeft >= (ALRORIOSingleton<P_Levels>.I.CurrentLevelGui.Star2Time > 0 ? ALRORIOSingleton<P_Levels>.I.CurrentLevelGui.Star2Time : 3))
+        else if (timeLeft >= (P_Levels.I.CurrentLevelGui.Star2Time > 0 ? P_Levels.I.CurrentLevelGui.Star2Time : 3))
         {
             starsCnt = 2;
-            ALRORIOSingleton<P_ScoreScreen>.I.gradeText.text = "Amatuer";
-            ALRORIOSingleton<P_ScoreScreen>.I.gradeText.color = Color.cyan;
+            P_ScoreScreen.I.gradeText.text = "Amatuer";
+            P_ScoreScreen.I.gradeText.color = Color.cyan;
         }
         else
         {
             starsCnt = 1;
-            ALRORIOSingleton<P_ScoreScreen>.I.gradeText.text = "Learner!";
-            ALRORIOSingleton<P_ScoreScreen>.I.gradeText.color = Color.green;
+            P_ScoreScreen.I.gradeText.text = "Learner!";
+            P_ScoreScreen.I.gradeText.color = Color.green;
         }
 
-        ALRORIOSingleton<P_ScoreScreen>.I.UpdateGUI(starsCnt);
+        P_ScoreScreen.I.UpdateGUI(starsCnt);
     }
 
     /// <summary>
@@ -80,15 +80,15 @@ public class ScoreSystem
 		roundScore += amount * 5;
 		roundScore = Mathf.RoundToInt(roundScore);
 
-        if (PlayerPrefs.HasKey("LevelGui " + ALRORIOSingleton<P_Levels>.I.CurrentLevelGui))
+        if (PlayerPrefs.HasKey("LevelGui " + P_Levels.I.CurrentLevelGui))
         {
 
-            int j = PlayerPrefs.GetInt("LevelGui " + ALRORIOSingleton<P_Levels>.I.CurrentLevelGui);
+            int j = PlayerPrefs.GetInt("LevelGui " + P_Levels.I.CurrentLevelGui);
 
             //If the curent score is higher that the saved score replace the old score
             if (j < roundScore)
             {
-                PlayerPrefs.SetInt("LevelGui " + ALRORIOSingleton<P_Levels>.I.CurrentLevelGui, (int)roundScore);
+                PlayerPrefs.SetInt("LevelGui " + P_Levels.I.CurrentLevelGui, (int)roundScore);
             }
         }
     }
