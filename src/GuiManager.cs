@@ -41,6 +41,6 @@ public class GuiManager : ALRORIOSingleton<GuiManager>
 
     public void FadeOutAll()
     {
-        FindObjectsOfType<PanelTween>().Cast<PanelTween>().ToList().ForEach( x => x.FadePanelOut(0.7f));
+        FindObjectsOfType<PanelTween>().ToList().ForEach( x => x.FadePanelOut(0.7f));
     }
 }

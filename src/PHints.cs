@@ -130,7 +130,6 @@ public class PHints
 	string GetHint(string[] hints)
 	{
 		// Every placeholder in the chosen hint gets the same name.
-		var str = hints[Random.Range(0, hints.Length)].Replace(NAME_STRING, _names[Random.Range(0, _names.Length)]);
-		return str;
+		return hints[Random.Range(0, hints.Length)].Replace(NAME_STRING, _names[Random.Range(0, _names.Length)]);
 	}
 }

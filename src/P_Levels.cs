@@ -125,7 +125,7 @@ public class P_Levels : GuiALRORIO<P_Levels>
         levelsPlayed += 1;
         _mapData.LoadLevel(CurrentLevelCnt);
         GuiManager.I.FadeOutAll();
-        GuiManager.I.FadeInAShitTone(new PanelTween[] { PHud.PT });
+        GuiManager.I.FadeInAShitTone(PHud.PT);
         GameManager.I.GetGameReady();
         GameManager.I.EnablePlayer();
         MiniteCounter.I.timer = CurrentLevelGui.TimeToComplete;
@@ -178,7 +178,7 @@ public class P_Levels : GuiALRORIO<P_Levels>
         // prompt replaces it.
         yield return new WaitForSeconds(1);
         GuiManager.I.FadeOutAll();
-        GuiManager.I.FadeInAShitTone(new PanelTween[] { P_RateUsScreen.PT });
+        GuiManager.I.FadeInAShitTone(P_RateUsScreen.PT);
         GameManager.I.CarControl.readUserInput = false;
         levelsPlayed = 0;
 

@@ -9,7 +9,7 @@ public class P_LoadingScreen : GuiALRORIO<P_LoadingScreen>
         // The loading screen stays for three seconds before the level list fades in.
         yield return new WaitForSeconds(3.0f);
         GuiManager.I.FadeOutAll();
-        GuiManager.I.FadeInAShitTone(new PanelTween[] { P_Levels.PT }); 
+        GuiManager.I.FadeInAShitTone(P_Levels.PT); 
     }
 
 

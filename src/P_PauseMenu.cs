@@ -18,7 +18,7 @@ public class P_PauseMenu : GuiALRORIO<P_PauseMenu>
     {
         Debug.Log("Heading to the main menu");
         GuiManager.I.FadeOutAll();
-        GuiManager.I.FadeInAShitTone(new PanelTween[] { P_MainMenu.PT });
+        GuiManager.I.FadeInAShitTone(P_MainMenu.PT);
         GameManager.I.DisablePlayer();
         ParkingChecker.I.enabled = false;
         GameManager.I.GetGameReady();

@@ -31,7 +31,7 @@ public class P_RateUsScreen : GuiALRORIO<P_RateUsScreen>
 		Application.OpenURL(url);
 
 		GuiManager.I.FadeOutAll();
-		GuiManager.I.FadeInAShitTone(new PanelTween[] { PHud.PT });
+		GuiManager.I.FadeInAShitTone(PHud.PT);
 		GameManager.I.CarControl.readUserInput = true;
 	}
 
@@ -41,7 +41,7 @@ public class P_RateUsScreen : GuiALRORIO<P_RateUsScreen>
 		// does not save anything, so the prompt can appear again.
 		Time.timeScale = 1;
 		GuiManager.I.FadeOutAll();
-		GuiManager.I.FadeInAShitTone(new PanelTween[] { PHud.PT });
+		GuiManager.I.FadeInAShitTone(PHud.PT);
 		GameManager.I.CarControl.readUserInput= true;
 	}
 }

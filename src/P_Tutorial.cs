@@ -8,6 +8,6 @@ public class P_Tutorial : GuiALRORIO<P_Tutorial>
     void Continue()
     {
         GuiManager.I.FadeOutAll();
-        GuiManager.I.FadeInAShitTone(new PanelTween[] { P_MainMenu.PT });
+        GuiManager.I.FadeInAShitTone(P_MainMenu.PT);
     }
 }

@@ -14,7 +14,7 @@ public class Player : ALRORIOSingleton<Player>
             return;
         }
         GuiManager.I.FadeOutAll();
-        GuiManager.I.FadeInAShitTone(new PanelTween[]{P_PauseMenu.PT});
+        GuiManager.I.FadeInAShitTone(P_PauseMenu.PT);
         Time.timeScale = 0;
     }
 
@@ -26,7 +26,7 @@ public class Player : ALRORIOSingleton<Player>
             return;
         }
         GuiManager.I.FadeOutAll();
-        GuiManager.I.FadeInAShitTone(new PanelTween[]{PHud.PT});
+        GuiManager.I.FadeInAShitTone(PHud.PT);
         Time.timeScale = 1;
     }
 
