@@ -16,11 +16,11 @@ public class GuiManager : ALRORIOSingleton<GuiManager>
 			return;
 		
 		// Every panel fades out first, then the top group's panels are faded in.
-		FindObjectsOfType<PanelTween>().ToList().ForEach( x => x.FadePanelOut(0.7f));
+		FindObjectsOfType<PanelTween>().ToList().ForEach( x => x.FadePanelOut(PanelTween.TRANSITION_SPEED));
 
 		LastWindows[LastWindows.Count - 1].ForEach(x => {
 			Debug.Log("Dequeing to " + x.name + " with new index " + LastWindows.Count);
-			x.FadePanelIn(0.7f);});
+			x.FadePanelIn(PanelTween.TRANSITION_SPEED);});
 		LastWindows.RemoveAt(LastWindows.Count - 1);
 	}
 
@@ -31,16 +31,16 @@ public class GuiManager : ALRORIOSingleton<GuiManager>
 
 	public void FadeInAShitTone(params PanelTween[] panels)
     {
-        panels.ToList().ForEach( x => x.FadePanelIn(0.7f));
+        panels.ToList().ForEach( x => x.FadePanelIn(PanelTween.TRANSITION_SPEED));
     }
 
     public void FadeOutAShitTone(params PanelTween[] panels)
     {
-        panels.ToList().ForEach( x => x.FadePanelOut(0.7f));
+        panels.ToList().ForEach( x => x.FadePanelOut(PanelTween.TRANSITION_SPEED));
     }
 
     public void FadeOutAll()
     {
-        FindObjectsOfType<PanelTween>().ToList().ForEach( x => x.FadePanelOut(0.7f));
+        FindObjectsOfType<PanelTween>().ToList().ForEach( x => x.FadePanelOut(PanelTween.TRANSITION_SPEED));
     }
 }

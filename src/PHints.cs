@@ -121,9 +121,9 @@ public class PHints
 	IEnumerator CR_ShowHint(string hintText)
 	{
 		_hintLabel.text = hintText;
-		PT.FadePanelIn(0.7f);
+		PT.FadePanelIn(PanelTween.TRANSITION_SPEED);
 		yield return new WaitForSeconds(3);
-		PT.FadePanelOut(0.7f);
+		PT.FadePanelOut(PanelTween.TRANSITION_SPEED);
 		yield return new WaitForSeconds(1);
 	}
 

@@ -53,8 +53,8 @@ public class PSplash
 			(_mapLoader.Progress >= 100))
 		{
 			// Both pages fade together and polling stops, so this runs only once.
-			PMenu.PT.FadePanelIn(0.7f);
-			PSplash.PT.FadePanelOut(0.7f);
+			PMenu.PT.FadePanelIn(PanelTween.TRANSITION_SPEED);
+			PSplash.PT.FadePanelOut(PanelTween.TRANSITION_SPEED);
 			enabled = false;
 		}
 	}

@@ -8,9 +8,9 @@ public class PUBeepers
 	const int 	NUM_BEEPERS 	= 4;
 	const float SPHERE_RADIUS 	= 0.5f;
 	/// <summary>
-	/// The overlap check only sees layers 11 and 12.
+	/// The overlap check only sees vehicles and map obstacles.
 	/// </summary>
-	const int 	MASK 			= ((1 << 11) | (1 << 12));
+	const int 	MASK 			= GameManager.LM_VEHICLE | GameManager.LM_MAP_OBSTACLE;
 	const int 	BEEPER_DURATION = 50000;
 
 	BC[] 	_bcs;
@@ -26,16 +26,16 @@ public class PUBeepers
 	UISprite[] 	_sprites;
 
 	/// <summary>
-	/// Arrays are sized 4 to match NUM_BEEPERS. _positions and _sprites must hold at least that
+	/// Arrays are sized NUM_BEEPERS. _positions and _sprites must hold at least that
 	/// many entries.
 	/// </summary>
 	protected override void Awake()
 	{
 		base.Awake();
 		Duration = BEEPER_DURATION;
-		_time = new float[4];
-		_doUpdate = new bool[4];
-		_bcs = new BC[4];
+		_time = new float[NUM_BEEPERS];
+		_doUpdate = new bool[NUM_BEEPERS];
+		_bcs = new BC[NUM_BEEPERS];
 	}
 
 	public void SetBeepers(Transform[] positions)

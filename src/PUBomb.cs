@@ -9,7 +9,7 @@ public class PUBomb
 	const float BOMB_FORCE 				= 10000;
 	const float BOMB_UPWARDS 			= 3;
 	const int 	BOMB_TIMES 				= 30;
-	const int 	BOMB_TARGET_LAYER 		= ((1 << 11));
+	const int 	BOMB_TARGET_LAYER 		= GameManager.LM_VEHICLE;
 	
 	protected override void Awake()
 	{
@@ -23,7 +23,7 @@ public class PUBomb
 	}
 
 	/// <summary>
-	/// Pushes every rigidbody on layer 11 within 8 units of the player once a second, 30 times.
+	/// Pushes every vehicle rigidbody within 8 units of the player once a second, 30 times.
 	/// Colliders without a rigidbody are skipped.
 	/// </summary>
 	static IEnumerator CR_Bomb()

@@ -30,24 +30,24 @@ public class P_ScoreScreen : GuiALRORIO<P_ScoreScreen>
 		switch(starsCnt)
 		{
 			case 0:
-				star1.spriteName = "StarGreyed";
-				star2.spriteName = "StarGreyed";
-				star3.spriteName = "StarGreyed";
+				star1.spriteName = LevelGui.STAR_OFF;
+				star2.spriteName = LevelGui.STAR_OFF;
+				star3.spriteName = LevelGui.STAR_OFF;
 			break;
 			case 1:
-				star1.spriteName = "Star copy";
-				star2.spriteName = "StarGreyed";
-				star3.spriteName = "StarGreyed";
+				star1.spriteName = LevelGui.STAR_ON;
+				star2.spriteName = LevelGui.STAR_OFF;
+				star3.spriteName = LevelGui.STAR_OFF;
 			break;
 			case 2:
-				star1.spriteName = "Star copy";
-				star2.spriteName = "Star copy";
-				star3.spriteName = "StarGreyed";
+				star1.spriteName = LevelGui.STAR_ON;
+				star2.spriteName = LevelGui.STAR_ON;
+				star3.spriteName = LevelGui.STAR_OFF;
 			break;
 			case 3:
-				star1.spriteName = "Star copy";
-				star2.spriteName = "Star copy";
-				star3.spriteName = "Star copy";
+				star1.spriteName = LevelGui.STAR_ON;
+				star2.spriteName = LevelGui.STAR_ON;
+				star3.spriteName = LevelGui.STAR_ON;
 			break;
 		}
 	}

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class PanelTween : ALRORIO
 {
-    private const float TRANSITION_SPEED = .7f;
+    public const float TRANSITION_SPEED = .7f;
     UIPanel panel;
     TweenAlpha ta;
 
