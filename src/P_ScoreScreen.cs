@@ -68,11 +68,11 @@ public class P_ScoreScreen : GuiALRORIO<P_ScoreScreen>
             current += add;
             amount -= add;
 
-            var postGameLabelNewText = current.ToString("000");
+            var scoreLabelNewText = current.ToString("000");
 
-            if(postGameLabelNewText != scoreLabel.text) // Avoid setting the score every frame.
+            if(scoreLabelNewText != scoreLabel.text) // Avoid setting the score every frame.
             {                
-                scoreLabel.text = postGameLabelNewText;
+                scoreLabel.text = scoreLabelNewText;
             }
         }
         

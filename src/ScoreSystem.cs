@@ -83,10 +83,10 @@ public class ScoreSystem
         if (PlayerPrefs.HasKey("LevelGui " + P_Levels.I.CurrentLevelGui))
         {
 
-            int j = PlayerPrefs.GetInt("LevelGui " + P_Levels.I.CurrentLevelGui);
+            int savedScore = PlayerPrefs.GetInt("LevelGui " + P_Levels.I.CurrentLevelGui);
 
             //If the curent score is higher that the saved score replace the old score
-            if (j < roundScore)
+            if (savedScore < roundScore)
             {
                 PlayerPrefs.SetInt("LevelGui " + P_Levels.I.CurrentLevelGui, (int)roundScore);
             }
